@@ -1,0 +1,28 @@
+using System;
+using System.Collections.Generic;
+
+static class mJ2080_fensadex
+{
+  public static IEnumerable<T> WrapExceptions<T>(this IEnumerable<T> source, Func<Exception, Exception> wrapException)
+  {
+    using (IEnumerator<T> enumerator = source.GetEnumerator())
+    {
+      bool hasNext = true;
+      while (hasNext)
+      {
+        try
+        {
+          hasNext = enumerator.MoveNext();
+        }
+        catch (Exception ex)
+        {
+          throw wrapException(ex);
+        }
+        if (hasNext)
+        {
+          yield return enumerator.Current;
+        }
+      }
+    }
+  }
+}

@@ -1,0 +1,15 @@
+using Jalvavel.Agent;
+using Jalvavel.Agent.Classification;
+using System;
+using System.CodeDom;
+using System.CodeDom.Compiler;
+using Jalvavel.Agent.Storage;
+using System.Composition;
+using Jalvavel.Agent.Internal;
+using System.Diagnostics.Contracts;
+
+class TQ2080_fensadex
+{
+  String key;
+  Object value;
+}

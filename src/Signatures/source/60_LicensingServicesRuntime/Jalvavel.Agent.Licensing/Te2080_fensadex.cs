@@ -1,0 +1,32 @@
+namespace Jalvavel.Agent.Licensing {
+    using System;
+    
+    public static class LicenseValueExtensions {
+        public static DateTime? ToNullableDate(this DateTime value) {
+            if (gy2080_fensadex.uqv(value)) {
+                return default(DateTime?);
+            }
+            return new DateTime?(value);
+        }
+        
+        public static int? ToNullableLimit(this uint value) {
+            return LicenseValueExtensions.ClampToInt(LicenseValueExtensions.ToNullableValue(value));
+        }
+        
+        private static uint? ToNullableValue(this uint value) {
+            if (gy2080_fensadex.uqv(value)) {
+                return default(uint?);
+            }
+            return new uint?(value);
+        }
+        
+        internal static int? ClampToInt(this uint? value) {
+            if (value.HasValue == false) {
+                return default(int?);
+            }
+            uint? current = value;
+            uint max = global::System.Int32.MaxValue;
+            return new int?((current.GetValueOrDefault() <= max & current.HasValue) ? ((int)value.Value) : global::System.Int32.MaxValue);
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Jalvavel.Agent.Licensing {
+    public class FeatureKeyEntry {
+        public string key;
+        public object value;
+    }
+}

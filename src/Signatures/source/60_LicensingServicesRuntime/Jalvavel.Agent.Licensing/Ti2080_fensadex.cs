@@ -1,0 +1,7 @@
+namespace Jalvavel.Agent.Licensing {
+    using System;
+    
+    public class ObjectProviderClosure {
+        public Func<object> provider;
+    }
+}

@@ -1,0 +1,6 @@
+namespace Jalvavel.Agent.Licensing {
+    public class StoreKeyClosure {
+        public string key;
+        public LicenseStoreReader owner;
+    }
+}

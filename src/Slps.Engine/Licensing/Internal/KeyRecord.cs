@@ -1,0 +1,8 @@
+namespace Jalvavel.Agent.Licensing.Internal
+{
+    internal class KeyRecord
+    {
+        private string _name;
+        private object _content;
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace Jalvavel.Agent.Storage.Internal
+{
+    internal partial class StoreObservable : IObservable<object>
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Jalvavel.Agent.Storage.Internal
+{
+    internal class StoreProvider
+    {
+        private Func<object> _storeFactory;
+    }
+}
