@@ -35,7 +35,7 @@ namespace Jalvavel.Agent.Misc
 
         internal void PushItem(ContextStackItem contextRestoreItem)
         {
-            PushItem(contextRestoreItem.ContextStackItemBase, contextRestoreItem.KeepBinaryCompatibility);
+            PushItem(contextRestoreItem.StackItem, contextRestoreItem.KeepBinaryCompatibility);
         }
 
         internal ContextStackItem PopItem()

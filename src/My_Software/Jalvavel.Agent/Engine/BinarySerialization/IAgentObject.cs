@@ -1,0 +1,7 @@
+namespace Slps.Engine
+{
+    public interface IAgentObject
+    {
+        void Deserialize(Deserializer r);
+    }
+}

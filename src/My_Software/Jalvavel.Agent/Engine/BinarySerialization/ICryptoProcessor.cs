@@ -1,0 +1,7 @@
+namespace Slps.Engine
+{
+    public interface ICryptoProcessor
+    {
+        byte[] Process(byte[] data);
+    }
+}

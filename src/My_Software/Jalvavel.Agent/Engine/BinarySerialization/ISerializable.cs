@@ -1,0 +1,7 @@
+namespace Slps.Engine
+{
+    public interface ISerializable
+    {
+        void Serialize(Serializer r);
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace Slps.Engine
+{
+    public class InternalErrorException : Exception
+    {
+        public InternalErrorException(string message)
+            : base(message)
+        {
+        }
+    }
+}
