@@ -2,9 +2,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Dynamic;
 using System.Reflection;
-using ApplicationModel.Internal;
-using Knf.SecureLicensing.Internal;
-using Jalvavel.Agent.Exceptions;
 using Jalvavel.Agent.Internal;
 
 namespace Jalvavel.Agent.Licensing

@@ -1,4 +1,3 @@
-using Jalvavel.Agent.Exceptions;
 using Jalvavel.Agent.Internal;
 using System;
 using System.Collections.Generic;
@@ -8,8 +7,6 @@ using System.Dynamic;
 using System.Globalization;
 using System.Reflection;
 using System.Runtime.CompilerServices;
-using ApplicationModel.Internal;
-using ActionDescriptor = ApplicationModel.IActionDescriptor;
 
 
 namespace Jalvavel.Agent.Licensing

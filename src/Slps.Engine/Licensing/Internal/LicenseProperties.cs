@@ -3,11 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Dynamic;
 using System.Reflection;
-using Jalvavel.Agent.Exceptions;
 using Jalvavel.Agent.Internal;
-using Knf.SecureLicensing.Internal;
-using ActionDescriptor = ApplicationModel.IActionDescriptor;
-using Sp.Localization;
 
 namespace Jalvavel.Agent.Licensing.Internal
 {

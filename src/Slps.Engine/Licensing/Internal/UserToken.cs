@@ -3,11 +3,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Dynamic;
 using System.Globalization;
 using System.Reflection;
-using ApplicationModel.Internal;
-using Jalvavel.Agent.Exceptions;
 using Jalvavel.Agent.Internal;
-using Knf.SecureLicensing.Internal;
-using Sp.Localization;
 
 
 

@@ -1,5 +1,6 @@
 namespace Jalvavel.Agent.Licensing {
     using System;
+    using Jalvavel.Agent.Internal;
     
     internal class LicensePeriodView : ILicensePeriod, Jalvavel.Agent.Internal.IHideObjectMembers {
         private readonly Func<gQ2080_fensadex> licenseData;
@@ -15,7 +16,7 @@ namespace Jalvavel.Agent.Licensing {
         DateTime? ILicensePeriod.EndDate {
             get {
                 DateTime endDate = this.licenseData.Invoke().dkl.lbq;
-                if (gy2080_fensadex.uqv(endDate)) {
+                if (endDate.IsNull()) {
                     return default(DateTime?);
                 }
                 return new DateTime?(global::System.DateTime.SpecifyKind(endDate, global::System.DateTimeKind.Local));

@@ -1,5 +1,6 @@
 namespace Jalvavel.Agent.Licensing {
     using System;
+    using Jalvavel.Agent.Internal;
     using System.Collections.Generic;
     
     public partial class LicenseView : ILicense, Jalvavel.Agent.Internal.IHideObjectMembers {
@@ -117,7 +118,7 @@ namespace Jalvavel.Agent.Licensing {
             }
             internal DateTime? GetExpirationDate() {
                 DateTime endDate = this.licenseData.Invoke().dkl.lbq;
-                if (gy2080_fensadex.uqv(endDate)) {
+                if (endDate.IsNull()) {
                     return default(DateTime?);
                 }
                 return new DateTime?(global::System.DateTime.SpecifyKind(endDate, global::System.DateTimeKind.Local));

@@ -1,9 +1,10 @@
 namespace Jalvavel.Agent.Licensing {
     using System;
+    using Jalvavel.Agent.Internal;
     
     public static class LicenseValueExtensions {
         public static DateTime? ToNullableDate(this DateTime value) {
-            if (gy2080_fensadex.uqv(value)) {
+            if (value.IsNull()) {
                 return default(DateTime?);
             }
             return new DateTime?(value);
@@ -14,7 +15,7 @@ namespace Jalvavel.Agent.Licensing {
         }
         
         private static uint? ToNullableValue(this uint value) {
-            if (gy2080_fensadex.uqv(value)) {
+            if (value.IsNull()) {
                 return default(uint?);
             }
             return new uint?(value);
