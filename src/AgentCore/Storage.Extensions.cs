@@ -4,7 +4,7 @@ using Jalvavel.Agent.Licensing;
 
 namespace Jalvavel.Agent.Storage
 {
-  public static class Permuted_StorageExtensions_Export
+  internal static class Permuted_StorageExtensions_Export
   {
     /// <returns>A new Instance of IInternalConfigurationStore (interface type that exposes GetFolder method)</returns>
     public static IInternalConfigurationStore CreateConfigStore(this StoreProvider store, LicenseScope scope)

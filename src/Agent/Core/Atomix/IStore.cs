@@ -2,6 +2,7 @@ using Jalvavel.Agent.Internal;
 using Jalvavel.Agent.Storage;
 using System;
 using System.Collections.Generic;
+using LazyFactory205cf = Jalvavel.Agent.Internal.LazyFactory;
 
 namespace Jalvavel.Agent.Atomix
 {

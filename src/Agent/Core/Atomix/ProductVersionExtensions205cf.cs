@@ -1,5 +1,6 @@
 using System;
 using SPN = System.Tuple<string, string, string>;
+using CohortVersion205cf = Jalvavel.Agent.Licensing.LicenseScope;
 
 namespace Jalvavel.Agent.Atomix
 {

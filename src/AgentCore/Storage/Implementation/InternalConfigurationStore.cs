@@ -1,5 +1,5 @@
 using Jalvavel.Agent.Storage.Internal;
-using Jalvavel.Agent.Licensing.Internal.MTools;
+using Jalvavel.Agent.Licensing;
 using Jalvavel.Agent.Internal;
 namespace Jalvavel.Agent.Storage.Internal
 {

@@ -12,7 +12,7 @@ namespace Jalvavel.Agent.Storage
     public Permuted_SimpleStore(string name, Func<IDictionary<string, string>> getMetadata)
     {
       _name = name;
-      _metadata = getMetadata.MakeLazy();
+      _metadata = LazyFactory.Create(getMetadata);
     }
 
     string IStore.Name

@@ -1,9 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Dynamic;
-using Isps.Engine.Internal.Configuration;
-using ApplicationModel.Internal;
-using Knf.SecureLicensing.Internal;
-using Jalvavel.Agent.ApplicationModel;
 
 namespace Jalvavel.Agent.Storage.Internal
 {

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using Jalvavel.Agent.Internal;
 using Jalvavel.Agent.Storage.Internal;
-using Jalvavel.Agent.Classification;
 using Jalvavel.Agent.Storage;
 using System.Composition;
 using Jalvavel.Agent.Internal.CoreServices;
@@ -21,7 +20,7 @@ class Tx2080_fensadex : IStore, IHideObjectMembers
   public Tx2080_fensadex(string name, Func<IDictionary<string, string>> metadataFactory)
   {
     this.hidden = name;
-    this.md = TK2080_fensadex.gpr<IDictionary<string, string>>(metadataFactory);
+    this.md = LazyFactory.Create<IDictionary<string, string>>(metadataFactory);
   }
 
   string IStore.Name

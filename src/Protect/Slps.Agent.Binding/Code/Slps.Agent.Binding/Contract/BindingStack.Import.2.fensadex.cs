@@ -1,5 +1,4 @@
 using Jalvavel.Agent;
-using Jalvavel.Agent.Classification;
 using System;
 using System.CodeDom;
 using System.CodeDom.Compiler;

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+namespace Jalvavel.Agent.Storage
+{
+  public interface IStore
+  {
+    string Name { get; }
+
+    IDictionary<string, string> Metadata { get; }
+  }
+}

@@ -1,0 +1,7 @@
+namespace Jalvavel.Agent.Storage.Internal
+{
+  internal interface IInternalConfigurationStore
+  {
+    string GetFolder(string name);
+  }
+}
