@@ -1,0 +1,8 @@
+namespace Slps.Engine
+{
+    public enum CryptoDirection
+    {
+        Encrypt,
+        Decrypt
+    }
+}
