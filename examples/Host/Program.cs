@@ -5,6 +5,7 @@ using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 using System.Composition.Hosting;
 using Jalvavel.Agent.Internal.CoreServices;
+using Jalvavel.Agent.Stubs;
 
 namespace Jalvavel.Agent.ExampleHost
 {
@@ -20,16 +21,34 @@ namespace Jalvavel.Agent.ExampleHost
         {
             var agent = typeof(ICoreStorageServices).Assembly;
             var catalog = new AggregateCatalog(new AssemblyCatalog(agent), new TypeCatalog(typeof(HostStore)));
+            using (var activationService = new RefusingActivationService())
             using (var container = new CompositionContainer(catalog))
             {
+                // The product's settings: its activation addresses ("au") point at the stand-in service.
+                Func<Tuple<string, string>, string, object> settings = (productId, name) =>
+                    name == "au" ? new[] { activationService.Address } : null;
                 var batch = new CompositionBatch();
                 batch.AddExportedValue<object>("disableOldLicenseRemovalOnUpgrade", true);
+                batch.AddExportedValue<object>("cfg", settings);
                 container.Compose(batch);
 
                 var storage = (ICoreStorageServices)container.GetExportedValue<object>("ICoreStorageServices");
                 var userTokens = (ICoreUserTokenService)container.GetExportedValue<object>("ICoreUserTokenService");
                 Console.WriteLine("ICoreStorageServices: " + storage.GetType().Name);
                 Console.WriteLine("ICoreUserTokenService: " + userTokens.GetType().Name);
+
+                var activation = (ICoreActivationServices)container.GetExportedValue<object>("ICoreActivationServices");
+                var product = Tuple.Create("Acme", "Rocket");
+                Console.WriteLine("AB12C-DE34F-GH56I-JK78L-MN90P well formed: " + activation.IsWellFormed("AB12C-DE34F-GH56I-JK78L-MN90P"));
+                Console.WriteLine("AB12C-DE34F well formed: " + activation.IsWellFormed("AB12C-DE34F"));
+                try
+                {
+                    Console.WriteLine("Current revision: " + activation.GetCurrentRevisionAync("AB12C-DE34F-GH56I-JK78L-MN90P", product).Result);
+                }
+                catch (AggregateException e)
+                {
+                    Console.WriteLine("Current revision: " + e.InnerException.Message);
+                }
             }
 
             using (var container = new ContainerConfiguration().WithAssembly(agent).CreateContainer())
