@@ -14,18 +14,4 @@ namespace Jalvavel.Agent.Configuration.Product.Activation
 
         int PreviousAttempts { get; }
     }
-
-    public interface IActivationDeviceLabelContext
-    {
-        string DeviceLabel { get; }
-
-        void SetDeviceLabel(string deviceLabel);
-    }
-
-    public interface IActivationTaggingContext
-    {
-        object State { get; }
-
-        void AddTag(string name, string value);
-    }
 }

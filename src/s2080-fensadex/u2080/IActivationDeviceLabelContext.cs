@@ -1,0 +1,9 @@
+namespace Jalvavel.Agent.Configuration.Product.Activation
+{
+    public interface IActivationDeviceLabelContext
+    {
+        string DeviceLabel { get; }
+
+        void SetDeviceLabel(string deviceLabel);
+    }
+}
