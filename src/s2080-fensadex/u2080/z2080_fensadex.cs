@@ -17,9 +17,6 @@ public static class z2080_fensadex {
             if (args.Error != null) {
                 completion.SetException(args.Error);
             }
-            else if (args.Cancelled) {
-                completion.SetCanceled();
-            }
             else {
                 completion.SetResult((T)args.Results[0]);
             }
