@@ -97,6 +97,26 @@ namespace Security.Tests
             Assert.Throws<VerifyFailedException>(() => reader.ReadArray(typeof(int)));
         }
 
+        private sealed class OneByteAtATimeStream : MemoryStream
+        {
+            public OneByteAtATimeStream(byte[] data) : base(data) { }
+
+            public override int Read(byte[] buffer, int offset, int count) => base.Read(buffer, offset, Math.Min(count, 1));
+        }
+
+        [Fact]
+        public void BlobsAreReadWholeOrRefusedWhenTruncated()
+        {
+            var stream = new MemoryStream();
+            new Serializer(stream).StoreBlob(new byte[] { 1, 2, 3, 4 });
+            var blob = stream.ToArray();
+
+            Assert.Equal(new byte[] { 1, 2, 3, 4 }, new Deserializer(new OneByteAtATimeStream(blob)).ReadBlob());
+
+            var truncated = new Deserializer(new MemoryStream(blob, 0, blob.Length - 2));
+            Assert.Throws<EndOfStreamException>(() => truncated.ReadBlob());
+        }
+
         [Fact]
         public void NonPrimitiveValuesAreRefused()
         {

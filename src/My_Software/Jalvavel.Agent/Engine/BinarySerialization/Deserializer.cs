@@ -137,7 +137,14 @@ namespace Slps.Engine
             {
                 // array is bytes
 
-                kk.Read((byte[])array, 0, arrayLength);
+                for (int read = 0, count; read < arrayLength; read += count)
+                {
+                    count = kk.Read((byte[])array, read, arrayLength - read);
+                    if (count == 0)
+                    {
+                        throw new EndOfStreamException();
+                    }
+                }
             }
             else
             {
