@@ -9,7 +9,6 @@ using Jalvavel.Agent.Licensing;
 using Jalvavel.Agent.Storage;
 using Jalvavel.Agent.Storage.Internal;
 using Jalvavel.Agent.Core.Execution;
-using StoreManager = Xe2080_fensadex;
 
 namespace Jalvavel.Agent.Internal.CoreServices
 {

@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Security.Policy;
 using Jalvavel.Agent.Core.Execution;
-using StoreManager = Xe2080_fensadex;
 namespace Jalvavel.Agent.Internal.CoreServices
 {
   [Export("ICoreUserTokenService", typeof(object))]

@@ -13,7 +13,7 @@ using System.Web.Services.Protocols;
 [Export("ICoreActivationServices", typeof(object))]
 [ExportMetadata("PermutationId", "fensadex-4.1.2080.28")]
 public sealed partial class sqt : Jalvavel.Agent.Internal.CoreServices.ICoreActivationServices {
-    public Xe2080_fensadex dqu;
+    public StoreManager dqu;
     private object dqv;
 
 

@@ -39,11 +39,11 @@ public static partial class XQ2080_fensadex
 
     public sealed class Xw2080_fensadex : IEnumerable<U2080_fensadex>, IEnumerator<U2080_fensadex>
     {
-        public Xe2080_fensadex rjw;
+        public StoreManager rjw;
 
         public ReadOnlyCollection<Guid> rjy;
 
-        private Xe2080_fensadex storageType;
+        private StoreManager storageType;
 
         private ReadOnlyCollection<Guid> storageIds;
 

@@ -118,11 +118,11 @@ public static class XK2080_fensadex
 
     public sealed class XP2080_fensadex : IEnumerable<XX2080_fensadex>, IEnumerator<XX2080_fensadex>
     {
-        public Xe2080_fensadex vxk;
+        public StoreManager vxk;
 
         public ReadOnlyCollection<Guid> vxm;
 
-        private Xe2080_fensadex storageType;
+        private StoreManager storageType;
 
         private ReadOnlyCollection<Guid> storageIds;
 
@@ -223,11 +223,11 @@ public static class XK2080_fensadex
 
     public sealed class XJ2080_fensadex : IEnumerable<Xf2080_fensadex>, IEnumerator<Xf2080_fensadex>
     {
-        public Xe2080_fensadex qfo;
+        public StoreManager qfo;
 
         public ReadOnlyCollection<Guid> qfq;
 
-        private Xe2080_fensadex storageType;
+        private StoreManager storageType;
 
         private ReadOnlyCollection<Guid> storageIds;
 

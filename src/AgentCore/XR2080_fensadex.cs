@@ -23,11 +23,11 @@ public static partial class XR2080_fensadex
 
     public sealed class Xy2080_fensadex : IEnumerable<Xf2080_fensadex>, IEnumerator<Xf2080_fensadex>
     {
-        public Xe2080_fensadex fdd;
+        public StoreManager fdd;
 
         public ReadOnlyCollection<Guid> fdf;
 
-        private Xe2080_fensadex storageType;
+        private StoreManager storageType;
 
         private ReadOnlyCollection<Guid> storageIds;
 
