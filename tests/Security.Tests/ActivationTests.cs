@@ -102,9 +102,9 @@ namespace Security.Tests
         {
             var contexts = new List<IActivationAttemptContext>();
             _settings["be"] = new Action<IActivationAttemptContext>(contexts.Add);
-            var services = (sqt)Services;
+            var services = (Permuted_ICoreActivationServices_ImplementationExport)Services;
 
-            var sent = services.mqn(1, new byte[] { 1, 2, 3 }, Product);
+            var sent = services.SendActivationRequest(1, new byte[] { 1, 2, 3 }, Product);
 
             Assert.Equal(_second.Address, sent.Item2);
             var context = Assert.Single(contexts);

@@ -1,8 +1,8 @@
 using System;
 using System.Threading.Tasks;
 
-public static class V2080_fensadex {
-    public static Task<T> the<T>(Task<T> task, Func<Exception, Exception> map) {
+public static class TaskExceptionMapping {
+    public static Task<T> MapException<T>(Task<T> task, Func<Exception, Exception> map) {
         var completion = new TaskCompletionSource<T>();
         task.ContinueWith(t => {
             if (t.IsFaulted) {

@@ -4,23 +4,23 @@ using System.Threading;
 using System.Web.Services;
 using System.Web.Services.Protocols;
 
-[WebServiceBinding(Name = "ActivationServiceSoap", Namespace = n2080_fensadex.wgk)]
-public class n2080_fensadex : SoapHttpClientProtocol {
-    internal const string wgk = "urn:jalvavel-agent:activation";
+[WebServiceBinding(Name = "ActivationServiceSoap", Namespace = ActivationServiceClient.ServiceNamespace)]
+public class ActivationServiceClient : SoapHttpClientProtocol {
+    internal const string ServiceNamespace = "urn:jalvavel-agent:activation";
 
-    public n2080_fensadex(Uri url, Func<Uri, IWebProxy> proxyProvider) {
+    public ActivationServiceClient(Uri url, Func<Uri, IWebProxy> proxyProvider) {
         Url = url.ToString();
         if (proxyProvider != null) {
             Proxy = proxyProvider(url);
         }
     }
 
-    [SoapDocumentMethod(wgk + "/GetCurrentRevision", RequestNamespace = wgk, ResponseNamespace = wgk)]
+    [SoapDocumentMethod(ServiceNamespace + "/GetCurrentRevision", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace)]
     public int GetCurrentRevision(string activationKey) {
         return (int)Invoke("GetCurrentRevision", new object[] { activationKey })[0];
     }
 
-    [SoapDocumentMethod(wgk + "/Activate", RequestNamespace = wgk, ResponseNamespace = wgk)]
+    [SoapDocumentMethod(ServiceNamespace + "/Activate", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace)]
     public byte[] Activate(byte[] request) {
         return (byte[])Invoke("Activate", new object[] { request })[0];
     }
