@@ -24,7 +24,7 @@ partial class Tt2080_fensadex
   {
   }
 
-  IEnumerable<Tuple<Func<gc2080_fensadex, bool>, IEnumerable<TQ2080_fensadex>>> EnumerateBindings(object store)
+  IEnumerable<Tuple<Func<gc2080_fensadex, bool>, IEnumerable<BindingEntry>>> EnumerateBindings(object store)
   {
     mN2080_fensadex bindingContext = (mN2080_fensadex)this.context;
     mi2080_fensadex group = store as mi2080_fensadex;
@@ -32,19 +32,19 @@ partial class Tt2080_fensadex
     {
       foreach (mt2080_fensadex child in group.EnumerateChildStores())
       {
-        yield return Tuple.Create<Func<gc2080_fensadex, bool>, IEnumerable<TQ2080_fensadex>>(fla(child), mn2080_fensadex.cqo(child, bindingContext, false));
+        yield return Tuple.Create<Func<gc2080_fensadex, bool>, IEnumerable<BindingEntry>>(fla(child), mn2080_fensadex.cqo(child, bindingContext, false));
       }
     }
     else if (store is TO2080_fensadex)
     {
-      yield return Tuple.Create<Func<gc2080_fensadex, bool>, IEnumerable<TQ2080_fensadex>>(fla(store), mn2080_fensadex.cqn((mt2080_fensadex)store, bindingContext));
+      yield return Tuple.Create<Func<gc2080_fensadex, bool>, IEnumerable<BindingEntry>>(fla(store), mn2080_fensadex.cqn((mt2080_fensadex)store, bindingContext));
     }
     else
     {
-      IEnumerable<TQ2080_fensadex> bindings = store is mZ2080_fensadex
+      IEnumerable<BindingEntry> bindings = store is mZ2080_fensadex
         ? mn2080_fensadex.cqn((mt2080_fensadex)store, bindingContext)
         : mn2080_fensadex.cqo((mt2080_fensadex)store, bindingContext, false);
-      yield return Tuple.Create<Func<gc2080_fensadex, bool>, IEnumerable<TQ2080_fensadex>>(fla(store), bindings);
+      yield return Tuple.Create<Func<gc2080_fensadex, bool>, IEnumerable<BindingEntry>>(fla(store), bindings);
     }
   }
 }

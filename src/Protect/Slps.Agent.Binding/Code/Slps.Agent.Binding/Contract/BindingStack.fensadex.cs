@@ -7,7 +7,7 @@ using System.CodeDom.Compiler;
 class TY2080_fensadex
 {
   Func<Object> factory;
-  TQ2080_fensadex binding;
+  BindingEntry binding;
 }
 
 partial class Tq2080_fensadex : IObservable<object>

@@ -7,7 +7,7 @@ using System.Composition;
 using Jalvavel.Agent.Internal;
 using System.Diagnostics.Contracts;
 
-class TQ2080_fensadex
+class BindingEntry
 {
   String key;
   Object value;
