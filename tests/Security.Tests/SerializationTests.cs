@@ -38,7 +38,7 @@ namespace Security.Tests
 
             public override void Deserialize(Deserializer r)
             {
-                EagerVersionAccessor(r);
+                ReadVersion(r);
                 Name = r.ReadString();
                 Count = r.ReadInt32();
                 When = r.ReadDateTime();

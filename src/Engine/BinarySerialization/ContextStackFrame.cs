@@ -22,14 +22,14 @@ namespace Slps.Engine
             }
         }
 
-        public void KeepBinaryCompatibility(string str)
+        public void KeepBinaryCompatibility(string key)
         {
-            m_BoolStack.SetBoolValueInStack(str);
+            m_BoolStack.SetBoolValueInStack(key);
         }
 
-        public void DontKeepBinaryCompatibility(string context)
+        public void DontKeepBinaryCompatibility(string key)
         {
-            m_BoolStack.ResetBoolStackValue(context);
+            m_BoolStack.ResetBoolStackValue(key);
         }
 
         public bool UseKeepBinaryCompatibility(string key)
@@ -52,7 +52,7 @@ namespace Slps.Engine
                     CryptoProcessor = cryptoProcessor
                 };
 
-                m_Stable.Push(frame);
+                m_Frames.Push(frame);
             }
             public void PushReadContextFrame(BinaryReader reader, ICryptoProcessor cryptoProcessor, MemoryStream ms)
             {
@@ -63,12 +63,12 @@ namespace Slps.Engine
                     CryptoProcessor = cryptoProcessor
                 };
 
-                m_Stable.Push(frame);
+                m_Frames.Push(frame);
             }
 
             public void PopContextFrame()
             {
-                var frame = m_Stable.Pop();
+                var frame = m_Frames.Pop();
 
                 var stream = frame.Stream;
                 if (stream != null)
@@ -79,7 +79,7 @@ namespace Slps.Engine
             {
                 get
                 {
-                    return m_Stable.Peek();
+                    return m_Frames.Peek();
                 }
             }
 
@@ -87,13 +87,12 @@ namespace Slps.Engine
             {
                 get
                 {
-                    if (m_Stable.Count == 0)
+                    if (m_Frames.Count == 0)
                     {
                         return null;
                     }
 
-                    var frame = m_Stable.Peek();
-                    return frame.Reader;
+                    return m_Frames.Peek().Reader;
                 }
             }
 
@@ -101,17 +100,16 @@ namespace Slps.Engine
             {
                 get
                 {
-                    if (m_Stable.Count == 0)
+                    if (m_Frames.Count == 0)
                     {
                         return null;
                     }
 
-                    var frame = m_Stable.Peek();
-                    return frame.Writer;
+                    return m_Frames.Peek().Writer;
                 }
             }
 
-            private readonly Stack<ContextFrame> m_Stable = new Stack<ContextFrame>();
+            private readonly Stack<ContextFrame> m_Frames = new Stack<ContextFrame>();
         }
 
         internal struct ContextFrame

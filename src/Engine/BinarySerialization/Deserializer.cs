@@ -8,7 +8,7 @@ namespace Slps.Engine
     /// </summary>
     public sealed class Deserializer : ContextStackFrame, IDisposable
     {
-        private readonly BinaryReader r_BinaryReader;
+        private readonly BinaryReader m_BinaryReader;
 
         #region "init"
 
@@ -28,7 +28,7 @@ namespace Slps.Engine
         /// <param name="stream">A stream containing the serialized data.</param>
         public Deserializer(Stream stream)
         {
-            r_BinaryReader = new BinaryReader(stream);
+            m_BinaryReader = new BinaryReader(stream);
         }
 
         #endregion
@@ -40,19 +40,19 @@ namespace Slps.Engine
             return ReadContextFrame(null);
         }
 
-        public byte[] ReadContextFrame(ICryptoProcessor cRYPTO)
+        public byte[] ReadContextFrame(ICryptoProcessor cryptoProcessor)
         {
             // datalength
             var byteArray = (byte[])ReadArray(typeof(byte));
 
-            if (cRYPTO != null)
+            if (cryptoProcessor != null)
             {
-                byteArray = cRYPTO.Process(byteArray);
+                byteArray = cryptoProcessor.Process(byteArray);
             }
 
             var ms = new MemoryStream(byteArray);
 
-            m_ContextFrameStack.PushReadContextFrame(new BinaryReader(ms), cRYPTO, ms);
+            m_ContextFrameStack.PushReadContextFrame(new BinaryReader(ms), cryptoProcessor, ms);
 
             return byteArray;
         }
@@ -101,23 +101,21 @@ namespace Slps.Engine
 
             int arrayLength = 0;
 
-            var kk = DeserializationIoReader;
+            var reader = DeserializationIoReader;
 
-            var stackLengthSize = VStackLengthSize;
-
-            switch (stackLengthSize)
+            switch (VStackLengthSize)
             {
                 case 1:
-                    arrayLength = kk.ReadByte();
+                    arrayLength = reader.ReadByte();
                     break;
 
                 case 2:
-                    arrayLength = kk.ReadInt16();
+                    arrayLength = reader.ReadInt16();
                     break;
 
                 case 4:
                     {
-                        arrayLength = kk.ReadInt32();
+                        arrayLength = reader.ReadInt32();
                         break;
                     }
 
@@ -139,7 +137,7 @@ namespace Slps.Engine
 
                 for (int read = 0, count; read < arrayLength; read += count)
                 {
-                    count = kk.Read((byte[])array, read, arrayLength - read);
+                    count = reader.Read((byte[])array, read, arrayLength - read);
                     if (count == 0)
                     {
                         throw new EndOfStreamException();
@@ -289,8 +287,7 @@ namespace Slps.Engine
 
         public Guid ReadGuid()
         {
-            var kk = ReadBlob();
-            return new Guid(kk);
+            return new Guid(ReadBlob());
         }
 
         public TimeSpan ReadTimeSpan()
@@ -311,7 +308,7 @@ namespace Slps.Engine
         {
             get
             {
-                return m_ContextFrameStack.Reader ?? r_BinaryReader;
+                return m_ContextFrameStack.Reader ?? m_BinaryReader;
             }
         }
         #endregion

@@ -21,7 +21,7 @@ namespace Slps.Engine
 
         public void ReadFromStream(Stream dataStream)
         {
-            SerializationHelpers.DeserializeBinaryCompatabeObject(dataStream, this);
+            SerializationHelpers.DeserializeBinaryCompatibleObject(dataStream, this);
         }
 
         public void ReadFromBlob(byte[] dataBytes)
@@ -48,7 +48,7 @@ namespace Slps.Engine
             m_Version = version;
         }
 
-        protected Version EagerVersionAccessor(Deserializer r)
+        protected Version ReadVersion(Deserializer r)
         {
             var sVer = r.ReadString();
             m_Version = new Version(sVer);
@@ -66,16 +66,14 @@ namespace Slps.Engine
             SerializationHelpers.DeserializeDictionary(r, keyType, valueType, dictionary);
         }
 
-        protected bool IsVersionBuildLessThan(int minBuild)
+        protected bool IsVersionBuildAtLeast(int minBuild)
         {
-            var flag = Version.Build < minBuild;
-            return !flag;
+            return Version.Build >= minBuild;
         }
 
-        protected bool IsVersionFrameLessThan(Version minVersion)
+        protected bool IsVersionAtLeast(Version minVersion)
         {
-            var flag = Version < minVersion;
-            return !flag;
+            return !(Version < minVersion);
         }
         #endregion
 

@@ -13,7 +13,7 @@ namespace Slps.Engine
         public static T[] DeserializeArray<T>(Deserializer reader, Version version)
         {
             var length = reader.ReadInt32();
-            var s = new T[length];
+            var array = new T[length];
 
             if (length != 0)
             {
@@ -24,11 +24,11 @@ namespace Slps.Engine
                 for (var i = 0; i < length; ++i)
                 {
                     var obj = DeserializeObject(reader, type, version, isPrimitive);
-                    s[i] = (T)obj;
+                    array[i] = (T)obj;
                 }
             }
 
-            return s;
+            return array;
         }
 
         public static void DeserializeDictionary(Deserializer reader, Type keyType, Type valueType, System.Collections.IDictionary dictionary)
@@ -43,7 +43,7 @@ namespace Slps.Engine
             }
         }
 
-        public static void DeserializeBinaryCompatabeObject(
+        public static void DeserializeBinaryCompatibleObject(
             System.IO.Stream dataStream,
             IAgentObject objectToDeserialize)
         {
@@ -57,7 +57,7 @@ namespace Slps.Engine
         {
             using (var ms = new System.IO.MemoryStream(dataBlob))
             {
-                DeserializeBinaryCompatabeObject(ms, objectToDeserialize);
+                DeserializeBinaryCompatibleObject(ms, objectToDeserialize);
             }
         }
 
@@ -120,10 +120,8 @@ namespace Slps.Engine
 
         internal static bool IsPrimitive(Type type)
         {
-            bool isPrimitive = ValueTypeHelper.IsPrimitiveType(type) ||
-                               type == typeof(DateTime) || type == typeof(TimeSpan);
-
-            return isPrimitive;
+            return ValueTypeHelper.IsPrimitiveType(type) ||
+                   type == typeof(DateTime) || type == typeof(TimeSpan);
         }
     }
 }

@@ -28,12 +28,12 @@ namespace Slps.Engine
             CalculatorHelper.StoreDictionary(r, dictionary);
         }
 
-        protected static void StoreCollection(Serializer r, ICollection versionLibrary)
+        protected static void StoreCollection(Serializer r, ICollection collection)
         {
-            CalculatorHelper.StoreAgentCollection(r, versionLibrary);
+            CalculatorHelper.StoreAgentCollection(r, collection);
         }
 
-        protected bool IsVersionLessThan(Serializer r, int verBuild)
+        protected bool IsVersionBuildAtLeast(Serializer r, int verBuild)
         {
             if (this.Version.Build >= verBuild)
             {
@@ -43,7 +43,7 @@ namespace Slps.Engine
             return false;
         }
 
-        protected bool IsVersionLessThan(Serializer r, Version version)
+        protected bool IsVersionAtLeast(Serializer r, Version version)
         {
             if (this.Version >= version)
             {
@@ -67,12 +67,12 @@ namespace Slps.Engine
 
         public byte[] GetDataBlob()
         {
-            return CalculatorHelper.CalculateSerializedDataLength(this);
+            return CalculatorHelper.Serialize(this);
         }
 
         public void WriteToStream(Stream dataStream)
         {
-            CalculatorHelper.CalculateSerializedDataLength(dataStream, this);
+            CalculatorHelper.Serialize(dataStream, this);
         }
 
         #endregion

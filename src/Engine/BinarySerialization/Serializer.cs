@@ -8,13 +8,13 @@ namespace Slps.Engine
 {
     internal static class CalculatorHelper
     {
-        public static void StoreAgentCollection(Serializer s, ICollection intPtr)
+        public static void StoreAgentCollection(Serializer s, ICollection collection)
         {
-            s.StorePrimitive(intPtr.Count);
+            s.StorePrimitive(collection.Count);
 
-            foreach (var u in intPtr)
+            foreach (var item in collection)
             {
-                StoreObject(s, u);
+                StoreObject(s, item);
             }
         }
         
@@ -30,21 +30,20 @@ namespace Slps.Engine
             }
         }
 
-        public static void CalculateSerializedDataLength(Stream kStream, ISerializable serializable)
+        public static void Serialize(Stream stream, ISerializable serializable)
         {
-            using (var s = new Serializer(kStream))
+            using (var s = new Serializer(stream))
             {
                 serializable.Serialize(s);
             }
         }
 
-        public static byte[] CalculateSerializedDataLength(ISerializable rr)
+        public static byte[] Serialize(ISerializable serializable)
         {
             using (var stream = new MemoryStream())
             {
-                CalculateSerializedDataLength(stream, rr);
-                var data = stream.ToArray();
-                return data;
+                Serialize(stream, serializable);
+                return stream.ToArray();
             }
         }
 
@@ -120,12 +119,8 @@ namespace Slps.Engine
 
         public void PopContextFrame()
         {
-            var buffer = m_ContextFrameStack.Current;
-
-            var writer = buffer.Writer;
-
             // data must be flushed before we can close it
-            writer.Flush();
+            m_ContextFrameStack.Current.Writer.Flush();
 
             // extract data from buffer
             var objectData = ToByteArray(m_ContextFrameStack.Current.Stream);
@@ -222,7 +217,7 @@ namespace Slps.Engine
             }
         }
 
-        public void STore(Array arrayToStore)
+        public void Store(Array arrayToStore)
         {
             int count = arrayToStore.Length;
             BinaryWriter.Write(count);
@@ -254,7 +249,7 @@ namespace Slps.Engine
         /// <param name="valueObject">The primitive object to serialize.</param>
         public void StorePrimitive(object valueObject, Type valueType)
         {
-            long tics;
+            long ticks;
 
             var serializationTypeCode = SerializationHelpers.GetSerializedTypeCode(valueType);
             switch (serializationTypeCode)
@@ -329,13 +324,13 @@ namespace Slps.Engine
                     break;
 
                 case (int)TypeCode.DateTime:
-                    tics = ((DateTime)valueObject).Ticks;
-                    BinaryWriter.Write(tics);
+                    ticks = ((DateTime)valueObject).Ticks;
+                    BinaryWriter.Write(ticks);
                     break;
 
                 case 1024: // serialized type code of TimeSpan
-                    tics = ((TimeSpan)valueObject).Ticks;
-                    BinaryWriter.Write(tics);
+                    ticks = ((TimeSpan)valueObject).Ticks;
+                    BinaryWriter.Write(ticks);
                     break;
 
                 default:
@@ -382,7 +377,7 @@ namespace Slps.Engine
         {
             get
             {
-                return (m_ContextFrameStack.Writer) ?? this.m_BinaryWriter;
+                return m_ContextFrameStack.Writer ?? this.m_BinaryWriter;
             }
         }
         #endregion

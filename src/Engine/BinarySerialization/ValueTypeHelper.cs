@@ -6,8 +6,7 @@ namespace Slps.Engine
     {
         internal static bool IsPrimitiveType(Type type)
         {
-            bool isPrimitive = type.IsPrimitive || (type == typeof(String));
-            return isPrimitive;
+            return type.IsPrimitive || (type == typeof(String));
         }
     }
 }

@@ -41,7 +41,7 @@ namespace Jalvavel.Agent.PushService
 
         public override void Deserialize(Deserializer deserializer)
         {
-            EagerVersionAccessor(deserializer);
+            ReadVersion(deserializer);
             PushTagTypeName = deserializer.ReadString();
 
             deserializer.ReadContextFrame(CreateCryptoProcessor(CryptoDirection.Decrypt));
