@@ -101,10 +101,10 @@ namespace Jalvavel.Agent.Internal.CoreServices
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     private void EXEC_PERM(
-      License _param_license,
+      License license,
       LicenseScope scope)
     {
-      object[] parameters = new object[] { _param_license, scope };
+      object[] parameters = new object[] { license, scope };
 
       PermutedExecutionServices.ExecuteMethod(this, "854b5c24f238472985f8925d903e188a", "fensadex", parameters, null, null);
     }

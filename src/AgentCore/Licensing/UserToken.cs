@@ -24,7 +24,7 @@ namespace Jalvavel.Agent.Licensing
         Expiration = () => createImpl().exp;
     }
 
-    public bool IsInstanceOf(Permuted_UserToken_Export obj)
+    public bool EqualsUserToken(Permuted_UserToken_Export obj)
     {
       return IsOfSameType(obj) && ((IUserToken)this).Username == ((IUserToken)obj).Username;
     }
@@ -36,7 +36,7 @@ namespace Jalvavel.Agent.Licensing
 
     public override bool Equals(object obj)
     {
-      return IsOfSameType(obj) && IsInstanceOf((Permuted_UserToken_Export)obj);
+      return IsOfSameType(obj) && EqualsUserToken((Permuted_UserToken_Export)obj);
     }
 
     private bool IsOfSameType(object obj)

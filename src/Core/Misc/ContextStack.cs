@@ -27,8 +27,7 @@ namespace Jalvavel.Agent.Misc
                 stackItem = item;
             }
 
-            var contextStackItem = ContextStackItem.CreateInstance(stackItem, keepBinaryCompatibility);
-            m_StackItemsArray[m_StackCount] = contextStackItem;
+            m_StackItemsArray[m_StackCount] = ContextStackItem.CreateInstance(stackItem, keepBinaryCompatibility);
 
             ++m_StackCount;
         }
@@ -46,18 +45,12 @@ namespace Jalvavel.Agent.Misc
             }
 
             --m_StackCount;
-            var item = m_StackItemsArray[m_StackCount];
-
-            return item;
+            return m_StackItemsArray[m_StackCount];
         }
 
         public ContextStackItemBase PopItemBase(bool keepCompatibility)
         {
-            var contextStackItem = PopItem();
-
-            var item = contextStackItem.StackItem;
-
-            return item;
+            return PopItem().StackItem;
         }
 
         [Conditional("INCLUDE_INTERNAL")]

@@ -7,12 +7,12 @@ namespace Jalvavel.Agent.PAL
     {
         internal static string SuffixAfterLast(this string Input, char Marker)
         {
-            var indexOfDot = Input.LastIndexOf(Marker);
+            var index = Input.LastIndexOf(Marker);
 
-            if (indexOfDot == -1)
+            if (index == -1)
                 throw new InvalidOperationException("{0b43a8e6-d267-456d-a0b0-1b35a9b610f1}");
             else
-                return Input.Substring(indexOfDot + 1);
+                return Input.Substring(index + 1);
         }
     }
 }

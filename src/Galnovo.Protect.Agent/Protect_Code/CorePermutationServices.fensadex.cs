@@ -22,15 +22,15 @@ public sealed partial class Th2080_fensadex: ICorePermutationServices
   internal static string PermutationIdString()
   {
 
-    return typeof(Th2080_fensadex).Name.Decorate('_');
+    return typeof(Th2080_fensadex).Name.SuffixAfterLast('_');
 
   }
 }
 
-static class TS2080_fensadex
+static class StringExtensions
 {
 
-  internal static String Decorate(this String s, char ch)
+  internal static String SuffixAfterLast(this String s, char ch)
   {
     int num = s.LastIndexOf(ch);
     if (num == -1) throw new InvalidOperationException("{0b43a8e6-d267-456d-a0b0-1b35a9b610f1}");
@@ -38,7 +38,7 @@ static class TS2080_fensadex
   }
 }
 
-static class TG2080_fensadex
+static class TypeExtensions
 {
 
   internal static bool IsTypeDefinedInAssembly(this Type type, String strongName)

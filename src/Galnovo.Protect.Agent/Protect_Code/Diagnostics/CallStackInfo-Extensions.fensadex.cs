@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-static class mJ2080_fensadex
+static class EnumerableExtensions
 {
   public static IEnumerable<T> WrapExceptions<T>(this IEnumerable<T> source, Func<Exception, Exception> wrapException)
   {

@@ -12,25 +12,25 @@ class mF2080_fensadex
   public object Value;
 }
 
-class Tx2080_fensadex : IStore, IHideObjectMembers
+class StoreDescription : IStore, IHideObjectMembers
 {
-  readonly string hidden;
-  readonly Lazy<IDictionary<string, string>> md;
+  readonly string name;
+  readonly Lazy<IDictionary<string, string>> metadata;
 
-  public Tx2080_fensadex(string name, Func<IDictionary<string, string>> metadataFactory)
+  public StoreDescription(string name, Func<IDictionary<string, string>> metadataFactory)
   {
-    this.hidden = name;
-    this.md = LazyFactory.Create<IDictionary<string, string>>(metadataFactory);
+    this.name = name;
+    this.metadata = LazyFactory.Create<IDictionary<string, string>>(metadataFactory);
   }
 
   string IStore.Name
   {
-    get { return hidden; }
+    get { return name; }
   }
 
   IDictionary<string, string> IStore.Metadata
   {
-    get { return md.Value; }
+    get { return metadata.Value; }
   }
 
   Type IHideObjectMembers.GetType()
