@@ -44,9 +44,9 @@ public sealed partial class Permuted_ICoreActivationServices_ImplementationExpor
     Task<int> ICoreActivationServices.GetCurrentRevisionAync(string activationKey, Tuple<string, string> productId) {
         var url = ((ICoreActivationServices)this).ComputeActivationUrl(productId, 0);
         var proxy = CreateProxy(productId, url);
-        return RunWithRetry<int>(revision =>
+        return RunWithRetry<int>(attempt =>
             TaskExceptionMapping.MapException<int>(ActivationServiceCalls.GetCurrentRevisionAsync(proxy, activationKey),
-                ex => ActivationErrors.AttemptFailed(ex, revision, url, "Revision Check ")),
+                ex => ActivationErrors.AttemptFailed(ex, attempt, url, "Revision Check ")),
             (Func<Exception, int, bool>)GetSettingOrDefault(productId, "rp")
         );
     }
