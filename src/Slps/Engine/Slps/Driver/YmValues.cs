@@ -525,7 +525,7 @@ internal struct E2076_fensadex
             System.IntPtr pointer = (nint)boxed;
             if (stackType == jla)
             {
-                converted = new E2076_fensadex(pointer.ToInt32());
+                converted = new E2076_fensadex(unchecked((int)pointer.ToInt64()));
                 return true;
             }
             if (stackType == jlb)
